@@ -27,8 +27,7 @@ public class StartTests
     {
         if (Enter(this)) return;
         Set("0 Chests and Things", false);
-        var woodHouse = new GameObject("WoodHouse1");
-        ZoneSystem.instance = new ZoneSystem { m_locations = { new() { m_prefabName = "WoodHouse1", m_prefab = woodHouse } } };
+        var woodHouse = Vanilla("WoodHouse1")[0].m_prefab;
         var log = Logged(() =>
         {
             Start();

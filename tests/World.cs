@@ -45,6 +45,14 @@ public class World : AssemblyLoadContext
     // Starts the plugin as BepInEx does: a GameObject gets MimicBundle, and Unity runs its Awake.
     public static MimicBundle Start() => new GameObject("BepInEx_Manager").AddComponent<MimicBundle>();
 
+    // The world's vanilla locations, as Valheim loads them: each of those names with a blank prefab.
+    public static List<ZoneSystem.ZoneLocation> Vanilla(params string[] names)
+    {
+        ZoneSystem.instance = new ZoneSystem();
+        ZoneSystem.instance.m_locations.AddRange(names.Select(name => new ZoneSystem.ZoneLocation { m_prefabName = name, m_prefab = new GameObject(name) }));
+        return ZoneSystem.instance.m_locations;
+    }
+
     // What the plugin and the stand-ins write to the console while act runs.
     public static string Logged(Action act)
     {
