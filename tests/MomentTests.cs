@@ -62,6 +62,33 @@ public class MomentTests
     }
 
     [Fact]
+    public void The_three_new_locations_are_added_when_vanilla_locations_are_ready()
+    {
+        if (Enter(this)) return;
+        Start();
+        Vanilla();
+        ZoneManager.VanillaLocationsReady();
+
+        var locations = ZoneManager.Instance.Locations;
+        Assert.Equal(
+            new[] { "Loc_MimicLarge_AH Plains, Mistlands", "Loc_MimicMedium_AH Swamp, Mountain", "Loc_MimicSmall_AH Meadows, BlackForest" },
+            locations.Select(location => $"{location.Prefab.name} {location.Config.Biome}"));
+        Assert.All(locations, location => Assert.Equal((25, true, 3f, 5f, true, 100f),
+            (location.Config.Quantity, location.Config.Priotized, location.Config.ExteriorRadius, location.Config.MinAltitude, location.Config.ClearArea, location.Config.MinDistanceFromSimilar)));
+    }
+
+    [Fact]
+    public void With_new_locations_disabled_none_is_added()
+    {
+        if (Enter(this)) return;
+        Set("2 New Locations", false);
+        Start();
+        Vanilla();
+        ZoneManager.VanillaLocationsReady();
+        Assert.Empty(ZoneManager.Instance.Locations);
+    }
+
+    [Fact]
     public void The_sfx_prefabs_play_on_the_mixer_group_of_the_vanilla_arrow_hit()
     {
         if (Enter(this)) return;

@@ -116,6 +116,7 @@ namespace ChestsAndThings
 
                 ZoneManager.OnVanillaLocationsAvailable += AddMimicsToLocations;
                 ZoneManager.OnVanillaLocationsAvailable += AddTreasureChestsToLocations;
+                if (locationsEnable.Value) ZoneManager.OnVanillaLocationsAvailable += AddLocations;
                 PrefabManager.OnVanillaPrefabsAvailable += FixSFX;
             }
 
