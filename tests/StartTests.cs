@@ -1,3 +1,5 @@
+using System.Reflection;
+using System.Text;
 using CynerelAssembly;
 using Jotunn.Managers;
 using UnityEngine;
@@ -140,6 +142,22 @@ public class StartTests
         Set("3 Custom Category", true);
         Start();
         Assert.Equal(Enumerable.Repeat("Mimic Chests", 10), PieceManager.Instance.Pieces.Select(piece => piece.Config.Category));
+    }
+
+    [Fact]
+    public void A_chest_missing_from_the_bundle_is_warned_and_the_other_nine_are_still_added()
+    {
+        if (Enter(this)) return;
+        Set("0 Chests and Things", false);
+        var plugin = Start();
+        var bundle = new StreamReader(typeof(MimicBundle).Assembly.GetManifestResourceStream("ChestsAndThings.Assets.mimic")!).ReadToEnd();
+        plugin.MimicAssets = AssetBundle.LoadFromStream(new MemoryStream(Encoding.UTF8.GetBytes(
+            string.Join("\n", bundle.Split('\n').Where(line => line != "Chest_IronSmall_AH")))));
+
+        var log = Logged(() => typeof(MimicBundle).GetMethod("AddPieces", BindingFlags.Instance | BindingFlags.NonPublic)!.Invoke(plugin, null));
+        Assert.Contains("[Warning:Chests And Things] Failed to Add: Chest_IronSmall_AH to the Piece table", log);
+        Assert.Equal(9, PieceManager.Instance.Pieces.Count);
+        Assert.DoesNotContain(PieceManager.Instance.Pieces, piece => piece.Prefab.name == "Chest_IronSmall_AH");
     }
 
     [Fact]

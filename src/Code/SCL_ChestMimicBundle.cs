@@ -377,7 +377,7 @@ namespace ChestsAndThings
                 else
                 {
                     if (LoggingEnable.Value)
-                        Logger.LogWarning("Failed to Add: " + Chest_SimpleSmall.name + " to the Piece table");
+                        Logger.LogWarning("Failed to Add: Chest_SimpleSmall_AH to the Piece table");
                 }
 
                 GameObject Chest_IronSmall = MimicAssets.LoadAsset<GameObject>("Chest_IronSmall_AH");
@@ -403,7 +403,7 @@ namespace ChestsAndThings
                 else
                 {
                     if (LoggingEnable.Value)
-                        Logger.LogWarning("Failed to Add: " + Chest_IronSmall.name + " to the Piece table");
+                        Logger.LogWarning("Failed to Add: Chest_IronSmall_AH to the Piece table");
                 }
                 GameObject Chest_OrnateSmall = MimicAssets.LoadAsset<GameObject>("Chest_OrnateSmall_AH");
                 if (Chest_OrnateSmall)
@@ -427,7 +427,7 @@ namespace ChestsAndThings
                 else
                 {
                     if (LoggingEnable.Value)
-                        Logger.LogWarning("Failed to Add: " + Chest_OrnateSmall.name + " to the Piece table");
+                        Logger.LogWarning("Failed to Add: Chest_OrnateSmall_AH to the Piece table");
                 }
 
                 GameObject Chest_SimpleMedium = MimicAssets.LoadAsset<GameObject>("Chest_SimpleMedium_AH");
@@ -452,7 +452,7 @@ namespace ChestsAndThings
                 else
                 {
                     if (LoggingEnable.Value)
-                        Logger.LogWarning("Failed to Add: " + Chest_SimpleMedium.name + " to the Piece table");
+                        Logger.LogWarning("Failed to Add: Chest_SimpleMedium_AH to the Piece table");
                 }
                 GameObject Chest_IronMedium = MimicAssets.LoadAsset<GameObject>("Chest_IronMedium_AH");
                 if (Chest_IronMedium)
@@ -476,7 +476,7 @@ namespace ChestsAndThings
                 else
                 {
                     if (LoggingEnable.Value)
-                        Logger.LogWarning("Failed to Add: " + Chest_IronMedium.name + " to the Piece table");
+                        Logger.LogWarning("Failed to Add: Chest_IronMedium_AH to the Piece table");
                 }
                 GameObject Chest_OrnateMedium = MimicAssets.LoadAsset<GameObject>("Chest_OrnateMedium_AH");
                 if (Chest_OrnateMedium)
@@ -500,7 +500,7 @@ namespace ChestsAndThings
                 else
                 {
                     if (LoggingEnable.Value)
-                        Logger.LogWarning("Failed to Add: " + Chest_OrnateMedium.name + " to the Piece table");
+                        Logger.LogWarning("Failed to Add: Chest_OrnateMedium_AH to the Piece table");
                 }
                 GameObject Chest_SimpleLarge = MimicAssets.LoadAsset<GameObject>("Chest_SimpleLarge_AH");
                 if (Chest_SimpleLarge)
@@ -524,7 +524,7 @@ namespace ChestsAndThings
                 else
                 {
                     if (LoggingEnable.Value)
-                        Logger.LogWarning("Failed to Add: " + Chest_SimpleLarge.name + " to the Piece table");
+                        Logger.LogWarning("Failed to Add: Chest_SimpleLarge_AH to the Piece table");
                 }
                 GameObject Chest_IronLarge = MimicAssets.LoadAsset<GameObject>("Chest_IronLarge_AH");
                 if (Chest_IronLarge)
@@ -548,7 +548,7 @@ namespace ChestsAndThings
                 else
                 {
                     if (LoggingEnable.Value)
-                        Logger.LogWarning("Failed to Add: " + Chest_IronLarge.name + " to the Piece table");
+                        Logger.LogWarning("Failed to Add: Chest_IronLarge_AH to the Piece table");
                 }
                 GameObject Chest_OrnateLarge = MimicAssets.LoadAsset<GameObject>("Chest_OrnateLarge_AH");
                 if (Chest_OrnateLarge)
@@ -572,7 +572,7 @@ namespace ChestsAndThings
                 else
                 {
                     if (LoggingEnable.Value)
-                        Logger.LogWarning("Failed to Add: " + Chest_OrnateLarge.name + " to the Piece table");
+                        Logger.LogWarning("Failed to Add: Chest_OrnateLarge_AH to the Piece table");
                 }
                 GameObject Chest_ExtraLarge = MimicAssets.LoadAsset<GameObject>("Chest_ExtraLarge_AH");
                 if (Chest_ExtraLarge)
@@ -596,7 +596,7 @@ namespace ChestsAndThings
                 else
                 {
                     if (LoggingEnable.Value)
-                        Logger.LogWarning("Failed to Add: " + Chest_ExtraLarge.name + " to the Piece table");
+                        Logger.LogWarning("Failed to Add: Chest_ExtraLarge_AH to the Piece table");
                 }
 
             }
@@ -643,7 +643,7 @@ namespace ChestsAndThings
                 else
                 {
                     if (LoggingEnable.Value)
-                        Logger.LogWarning("Failed to Add: " + Mimic_SimpleSmall.name + " to the Object database");
+                        Logger.LogWarning("Failed to Add: Mimic_SimpleSmall_AH to the Object database");
                 }
                 GameObject Mimic_IronSmall = MimicAssets.LoadAsset<GameObject>("Mimic_IronSmall_AH");
                 if (Mimic_IronSmall)
@@ -668,7 +668,7 @@ namespace ChestsAndThings
                 else
                 {
                     if (LoggingEnable.Value)
-                        Logger.LogWarning("Failed to Add: " + Mimic_IronSmall.name + " to the Object database");
+                        Logger.LogWarning("Failed to Add: Mimic_IronSmall_AH to the Object database");
                 }
                 GameObject Mimic_OrnateSmall = MimicAssets.LoadAsset<GameObject>("Mimic_OrnateSmall_AH");
                 if (Mimic_OrnateSmall)
@@ -694,7 +694,7 @@ namespace ChestsAndThings
                 else
                 {
                     if (LoggingEnable.Value)
-                        Logger.LogWarning("Failed to Add: " + Mimic_OrnateSmall.name + " to the Object database");
+                        Logger.LogWarning("Failed to Add: Mimic_OrnateSmall_AH to the Object database");
                 }
 
             }
@@ -741,7 +741,7 @@ namespace ChestsAndThings
                 else
                 {
                     if (LoggingEnable.Value)
-                        Logger.LogWarning("Failed to Add: " + Mimic_SimpleMedium.name + " to the Object database");
+                        Logger.LogWarning("Failed to Add: Mimic_SimpleMedium_AH to the Object database");
                 }
                 GameObject Mimic_IronMedium = MimicAssets.LoadAsset<GameObject>("Mimic_IronMedium_AH");
                 if (Mimic_IronMedium)
@@ -775,7 +775,7 @@ namespace ChestsAndThings
                 else
                 {
                     if (LoggingEnable.Value)
-                        Logger.LogWarning("Failed to Add: " + Mimic_IronMedium.name + " to the Object database");
+                        Logger.LogWarning("Failed to Add: Mimic_IronMedium_AH to the Object database");
                 }
                 GameObject Mimic_OrnateMedium = MimicAssets.LoadAsset<GameObject>("Mimic_OrnateMedium_AH");
                 if (Mimic_OrnateMedium)
@@ -810,7 +810,7 @@ namespace ChestsAndThings
                 else
                 {
                     if (LoggingEnable.Value)
-                        Logger.LogWarning("Failed to Add: " + Mimic_OrnateMedium.name + " to the Object database");
+                        Logger.LogWarning("Failed to Add: Mimic_OrnateMedium_AH to the Object database");
                 }
 
             }
@@ -858,7 +858,7 @@ namespace ChestsAndThings
                 else
                 {
                     if (LoggingEnable.Value)
-                        Logger.LogWarning("Failed to Add: " + Mimic_SimpleLarge.name + " to the Object database");
+                        Logger.LogWarning("Failed to Add: Mimic_SimpleLarge_AH to the Object database");
                 }
                 GameObject Mimic_IronLarge = MimicAssets.LoadAsset<GameObject>("Mimic_IronLarge_AH");
                 if (Mimic_IronLarge)
@@ -892,7 +892,7 @@ namespace ChestsAndThings
                 else
                 {
                     if (LoggingEnable.Value)
-                        Logger.LogWarning("Failed to Add: " + Mimic_IronLarge.name + " to the Object database");
+                        Logger.LogWarning("Failed to Add: Mimic_IronLarge_AH to the Object database");
                 }
                 GameObject Mimic_OrnateLarge = MimicAssets.LoadAsset<GameObject>("Mimic_OrnateLarge_AH");
                 if (Mimic_OrnateLarge)
@@ -927,7 +927,7 @@ namespace ChestsAndThings
                 else
                 {
                     if (LoggingEnable.Value)
-                        Logger.LogWarning("Failed to Add: " + Mimic_OrnateLarge.name + " to the Object database");
+                        Logger.LogWarning("Failed to Add: Mimic_OrnateLarge_AH to the Object database");
                 }
 
             }
