@@ -138,43 +138,33 @@ namespace Jotunn.Entities
         public GameObject Prefab { get; }
     }
 
-    public class CustomPiece
+    // What a piece, a creature or a location holds: its prefab, and the config it is added with.
+    public abstract class CustomEntity<TConfig>
     {
-        public CustomPiece(GameObject piecePrefab, bool fixReference, PieceConfig pieceConfig)
+        protected CustomEntity(GameObject prefab, TConfig config)
         {
-            Prefab = piecePrefab;
-            Config = pieceConfig;
+            Prefab = prefab;
+            Config = config;
         }
 
         public GameObject Prefab { get; }
 
-        public PieceConfig Config { get; }
+        public TConfig Config { get; }
     }
 
-    public class CustomCreature
+    public class CustomPiece : CustomEntity<PieceConfig>
     {
-        public CustomCreature(GameObject creaturePrefab, bool fixReference, CreatureConfig creatureConfig)
-        {
-            Prefab = creaturePrefab;
-            Config = creatureConfig;
-        }
-
-        public GameObject Prefab { get; }
-
-        public CreatureConfig Config { get; }
+        public CustomPiece(GameObject piecePrefab, bool fixReference, PieceConfig pieceConfig) : base(piecePrefab, pieceConfig) { }
     }
 
-    public class CustomLocation
+    public class CustomCreature : CustomEntity<CreatureConfig>
     {
-        public CustomLocation(GameObject exteriorPrefab, bool fixReference, LocationConfig locationConfig)
-        {
-            Prefab = exteriorPrefab;
-            Config = locationConfig;
-        }
+        public CustomCreature(GameObject creaturePrefab, bool fixReference, CreatureConfig creatureConfig) : base(creaturePrefab, creatureConfig) { }
+    }
 
-        public GameObject Prefab { get; }
-
-        public LocationConfig Config { get; }
+    public class CustomLocation : CustomEntity<LocationConfig>
+    {
+        public CustomLocation(GameObject exteriorPrefab, bool fixReference, LocationConfig locationConfig) : base(exteriorPrefab, locationConfig) { }
     }
 }
 
