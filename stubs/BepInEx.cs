@@ -71,7 +71,8 @@ namespace BepInEx.Logging
 
 namespace BepInEx.Configuration
 {
-    // The values in the file are read when it is opened; every bound entry is written back under its section.
+    // The values in the file are read when it is opened (one that is not of the setting's type gives a warning and the
+    // default); every bound entry is written back under its section.
     public class ConfigFile
     {
         readonly string path;
@@ -97,9 +98,16 @@ namespace BepInEx.Configuration
 
         public ConfigEntry<T> Bind<T>(string section, string key, T defaultValue, ConfigDescription configDescription)
         {
-            var value = inFile.TryGetValue((section, key), out var text)
-                ? (T)Convert.ChangeType(text, typeof(T), CultureInfo.InvariantCulture)
-                : defaultValue;
+            var value = defaultValue;
+            if (inFile.TryGetValue((section, key), out var text))
+                try
+                {
+                    value = (T)Convert.ChangeType(text, typeof(T), CultureInfo.InvariantCulture);
+                }
+                catch (FormatException)
+                {
+                    Console.WriteLine($"[Warning:BepInEx] [{section}] {key} = {text} is no {typeof(T).Name}; the default {defaultValue} is used");
+                }
             var written = value is bool ? value.ToString().ToLowerInvariant() : Convert.ToString(value, CultureInfo.InvariantCulture);
             bound.Add((section, key, configDescription.Description, written));
             if (SaveOnConfigSet)
