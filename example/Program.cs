@@ -37,5 +37,6 @@ foreach (var location in ZoneSystem.instance.m_locations)
         Console.WriteLine($"In {location.m_prefabName}: {child.gameObject.name} at ({child.localPosition.x}, {child.localPosition.y}, {child.localPosition.z})");
 foreach (var location in ZoneManager.Instance.Locations)
     Console.WriteLine($"New location {location.Prefab.name}: {location.Config.Biome}, up to {location.Config.Quantity}");
-foreach (var sfx in plugin.sfxList.Where(sfx => PrefabManager.Cache.GetPrefab<AudioSource>(sfx)))
-    Console.WriteLine($"{sfx} plays on mixer group {PrefabManager.Cache.GetPrefab<AudioSource>(sfx).outputAudioMixerGroup?.name}");
+foreach (var sfx in plugin.sfxList)
+    if (PrefabManager.Cache.GetPrefab<AudioSource>(sfx) is AudioSource source)
+        Console.WriteLine($"{sfx} plays on mixer group {source.outputAudioMixerGroup?.name}");

@@ -106,7 +106,7 @@ namespace BepInEx.Configuration
                 }
                 catch (FormatException)
                 {
-                    Console.WriteLine($"[Warning:BepInEx] [{section}] {key} = {text} is no {typeof(T).Name}; the default {defaultValue} is used");
+                    new ManualLogSource("BepInEx").LogWarning($"[{section}] {key} = {text} is no {typeof(T).Name}; the default {defaultValue} is used");
                 }
             var written = value is bool ? value.ToString().ToLowerInvariant() : Convert.ToString(value, CultureInfo.InvariantCulture);
             bound.Add((section, key, configDescription.Description, written));
