@@ -40,6 +40,7 @@ public class MomentTests
         Start();
         var world = Vanilla(mimicLocations.Where(name => name != "GoblinKing").ToArray());
         var log = Logged(ZoneManager.VanillaLocationsReady);
+        ZoneManager.VanillaLocationsReady(); // a second world loaded in the same game session
 
         Assert.All(world, location => Assert.Single(Placed(location, "Spawner_Mimic_")));
         Assert.Equal("Spawner_Mimic_SimpleSmall_AH (-2, 0.5, 5)", Placed(world[0], "Spawner_")[0]);
@@ -54,6 +55,7 @@ public class MomentTests
         Start();
         var world = Vanilla(treasureLocations.Where(name => name != "StoneHenge5").ToArray());
         var log = Logged(ZoneManager.VanillaLocationsReady);
+        ZoneManager.VanillaLocationsReady(); // a second world loaded in the same game session
 
         Assert.All(world, location => Assert.Single(Placed(location, "Chest_Treasure_")));
         Assert.Equal("Chest_Treasure_OrnateSmall_AH (2.5, 9.1, -0.25)", Placed(world[9], "Chest_")[0]);
@@ -68,6 +70,7 @@ public class MomentTests
         Start();
         Vanilla();
         ZoneManager.VanillaLocationsReady();
+        ZoneManager.VanillaLocationsReady(); // a second world loaded in the same game session
 
         var locations = ZoneManager.Instance.Locations;
         Assert.Equal(

@@ -1078,6 +1078,7 @@ namespace ChestsAndThings
         {
             try
             {
+                ZoneManager.OnVanillaLocationsAvailable -= AddMimicsToLocations;
 
                 // Add Mimic Chest to Wood House
                 ZoneSystem.ZoneLocation woodHouse01 = ZoneManager.Instance.GetZoneLocation("WoodHouse1");
@@ -1564,6 +1565,7 @@ namespace ChestsAndThings
         {
             try
             {
+                ZoneManager.OnVanillaLocationsAvailable -= AddTreasureChestsToLocations;
                 // Add Treasure Chest to WoodHouse3
                 ZoneSystem.ZoneLocation woodHouse3 = ZoneManager.Instance.GetZoneLocation("WoodHouse3");
 
@@ -1832,6 +1834,7 @@ namespace ChestsAndThings
         {
             try
             {
+                ZoneManager.OnVanillaLocationsAvailable -= AddLocations;
                 var mimicLarge = ZoneManager.Instance.CreateLocationContainer(MimicAssets.LoadAsset<GameObject>("Loc_MimicLarge_AH"));
                 ZoneManager.Instance.AddCustomLocation(new CustomLocation(mimicLarge, true, new LocationConfig()
                 {
