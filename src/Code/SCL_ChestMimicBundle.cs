@@ -1574,8 +1574,8 @@ namespace ChestsAndThings
 
                     GameObject TreasureChestO1 = MimicAssets.LoadAsset<GameObject>("Chest_Treasure_SimpleSmall_AH");
 
-                    var mimicInstance = UnityEngine.Object.Instantiate(TreasureChestO1.gameObject, woodHouse3.m_prefab.transform);
-                    mimicInstance.transform.localPosition = new Vector3(-4.5f, 0, 3.3f);
+                    var chestInstance = UnityEngine.Object.Instantiate(TreasureChestO1.gameObject, woodHouse3.m_prefab.transform);
+                    chestInstance.transform.localPosition = new Vector3(-4.5f, 0, 3.3f);
                     if (LoggingEnable.Value) Logger.LogMessage("Chest: " + TreasureChestO1 + " added to " + woodHouse3.m_prefabName);
                 }
                 else
@@ -1590,8 +1590,8 @@ namespace ChestsAndThings
 
                     GameObject SimpleSmallTreasureChest5 = MimicAssets.LoadAsset<GameObject>("Chest_Treasure_SimpleSmall_AH");
 
-                    var mimicInstance = UnityEngine.Object.Instantiate(SimpleSmallTreasureChest5.gameObject, woodHouse5.m_prefab.transform);
-                    mimicInstance.transform.localPosition = new Vector3(0f, 0, 3.25f);
+                    var chestInstance = UnityEngine.Object.Instantiate(SimpleSmallTreasureChest5.gameObject, woodHouse5.m_prefab.transform);
+                    chestInstance.transform.localPosition = new Vector3(0f, 0, 3.25f);
                     if (LoggingEnable.Value) Logger.LogMessage("Chest: " + SimpleSmallTreasureChest5 + " added to " + woodHouse5.m_prefabName);
                 }
                 else
@@ -1606,8 +1606,8 @@ namespace ChestsAndThings
 
                     GameObject SimpleSmallTreasureChest7 = MimicAssets.LoadAsset<GameObject>("Chest_Treasure_SimpleSmall_AH");
 
-                    var mimicInstance = UnityEngine.Object.Instantiate(SimpleSmallTreasureChest7.gameObject, woodHouse7.m_prefab.transform);
-                    mimicInstance.transform.localPosition = new Vector3(-1.25f, 0, -1.25f);
+                    var chestInstance = UnityEngine.Object.Instantiate(SimpleSmallTreasureChest7.gameObject, woodHouse7.m_prefab.transform);
+                    chestInstance.transform.localPosition = new Vector3(-1.25f, 0, -1.25f);
                     if (LoggingEnable.Value) Logger.LogMessage("Chest: " + SimpleSmallTreasureChest7 + " added to " + woodHouse7.m_prefabName);
                 }
                 else
@@ -1622,8 +1622,8 @@ namespace ChestsAndThings
 
                     GameObject SimpleSmallTreasureChest11 = MimicAssets.LoadAsset<GameObject>("Chest_Treasure_SimpleSmall_AH");
 
-                    var mimicInstance = UnityEngine.Object.Instantiate(SimpleSmallTreasureChest11.gameObject, woodHouse11.m_prefab.transform);
-                    mimicInstance.transform.localPosition = new Vector3(-1.25f, 0, -1.25f);
+                    var chestInstance = UnityEngine.Object.Instantiate(SimpleSmallTreasureChest11.gameObject, woodHouse11.m_prefab.transform);
+                    chestInstance.transform.localPosition = new Vector3(-1.25f, 0, -1.25f);
                     if (LoggingEnable.Value) Logger.LogMessage("Chest: " + SimpleSmallTreasureChest11 + " added to " + woodHouse11.m_prefabName);
                 }
                 else
@@ -1639,8 +1639,8 @@ namespace ChestsAndThings
 
                     GameObject IronSmallTreasureChest9 = MimicAssets.LoadAsset<GameObject>("Chest_Treasure_IronSmall_AH");
 
-                    var mimicInstance = UnityEngine.Object.Instantiate(IronSmallTreasureChest9.gameObject, ruin1.m_prefab.transform);
-                    mimicInstance.transform.localPosition = new Vector3(0f, 0f, 6.25f);
+                    var chestInstance = UnityEngine.Object.Instantiate(IronSmallTreasureChest9.gameObject, ruin1.m_prefab.transform);
+                    chestInstance.transform.localPosition = new Vector3(0f, 0f, 6.25f);
                     if (LoggingEnable.Value) Logger.LogMessage("Chest: " + IronSmallTreasureChest9 + " added to " + ruin1.m_prefabName);
                 }
                 else
@@ -1656,8 +1656,8 @@ namespace ChestsAndThings
 
                     GameObject SimpleSmallTreasureChestR3 = MimicAssets.LoadAsset<GameObject>("Chest_Treasure_IronSmall_AH");
 
-                    var mimicInstance = UnityEngine.Object.Instantiate(SimpleSmallTreasureChestR3.gameObject, stoneTR03.m_prefab.transform);
-                    mimicInstance.transform.localPosition = new Vector3(-1.25f, 1.55f, -7f);
+                    var chestInstance = UnityEngine.Object.Instantiate(SimpleSmallTreasureChestR3.gameObject, stoneTR03.m_prefab.transform);
+                    chestInstance.transform.localPosition = new Vector3(-1.25f, 1.55f, -7f);
                     if (LoggingEnable.Value) Logger.LogMessage("Chest: " + SimpleSmallTreasureChestR3 + " added to " + stoneTR03.m_prefabName);
                 }
                 else
@@ -1673,8 +1673,8 @@ namespace ChestsAndThings
 
                     GameObject SimpleSmallTreasureChestR8 = MimicAssets.LoadAsset<GameObject>("Chest_Treasure_IronSmall_AH");
 
-                    var mimicInstance = UnityEngine.Object.Instantiate(SimpleSmallTreasureChestR8.gameObject, stoneTR08.m_prefab.transform);
-                    mimicInstance.transform.localPosition = new Vector3(-2.5f, 8.6f, -2.25f);
+                    var chestInstance = UnityEngine.Object.Instantiate(SimpleSmallTreasureChestR8.gameObject, stoneTR08.m_prefab.transform);
+                    chestInstance.transform.localPosition = new Vector3(-2.5f, 8.6f, -2.25f);
                     if (LoggingEnable.Value) Logger.LogMessage("Chest: " + SimpleSmallTreasureChestR8 + " added to " + stoneTR08.m_prefabName);
                 }
                 else
@@ -1690,8 +1690,8 @@ namespace ChestsAndThings
 
                     GameObject OrnateSmallTreasureChestH1 = MimicAssets.LoadAsset<GameObject>("Chest_Treasure_OrnateSmall_AH");
 
-                    var mimicInstance = UnityEngine.Object.Instantiate(OrnateSmallTreasureChestH1.gameObject, swampHut1.m_prefab.transform);
-                    mimicInstance.transform.localPosition = new Vector3(3f, 3.1f, -0.25f);
+                    var chestInstance = UnityEngine.Object.Instantiate(OrnateSmallTreasureChestH1.gameObject, swampHut1.m_prefab.transform);
+                    chestInstance.transform.localPosition = new Vector3(3f, 3.1f, -0.25f);
                     if (LoggingEnable.Value) Logger.LogMessage("Chest: " + OrnateSmallTreasureChestH1 + " added to " + swampHut1.m_prefabName);
                 }
                 else
@@ -1707,8 +1707,8 @@ namespace ChestsAndThings
 
                     GameObject OrnateSmallTreasureChestH3 = MimicAssets.LoadAsset<GameObject>("Chest_Treasure_OrnateSmall_AH");
 
-                    var mimicInstance = UnityEngine.Object.Instantiate(OrnateSmallTreasureChestH3.gameObject, swampHut3.m_prefab.transform);
-                    mimicInstance.transform.localPosition = new Vector3(-0.5f, 1.15f, -5f);
+                    var chestInstance = UnityEngine.Object.Instantiate(OrnateSmallTreasureChestH3.gameObject, swampHut3.m_prefab.transform);
+                    chestInstance.transform.localPosition = new Vector3(-0.5f, 1.15f, -5f);
                     if (LoggingEnable.Value) Logger.LogMessage("Chest: " + OrnateSmallTreasureChestH3 + " added to " + swampHut3.m_prefabName);
                 }
                 else
@@ -1724,8 +1724,8 @@ namespace ChestsAndThings
 
                     GameObject OrnateSmallTreasureChestH5 = MimicAssets.LoadAsset<GameObject>("Chest_Treasure_OrnateSmall_AH");
 
-                    var mimicInstance = UnityEngine.Object.Instantiate(OrnateSmallTreasureChestH5.gameObject, swampHut5.m_prefab.transform);
-                    mimicInstance.transform.localPosition = new Vector3(2.5f, 9.1f, -0.25f);
+                    var chestInstance = UnityEngine.Object.Instantiate(OrnateSmallTreasureChestH5.gameObject, swampHut5.m_prefab.transform);
+                    chestInstance.transform.localPosition = new Vector3(2.5f, 9.1f, -0.25f);
                     if (LoggingEnable.Value) Logger.LogMessage("Chest: " + OrnateSmallTreasureChestH5 + " added to " + swampHut5.m_prefabName);
                 }
                 else
@@ -1741,8 +1741,8 @@ namespace ChestsAndThings
 
                     GameObject SimpleMediumTreasureChestLogC = MimicAssets.LoadAsset<GameObject>("Chest_Treasure_SimpleMedium_AH");
 
-                    var mimicInstance = UnityEngine.Object.Instantiate(SimpleMediumTreasureChestLogC.gameObject, abandLogC02.m_prefab.transform);
-                    mimicInstance.transform.localPosition = new Vector3(2f, 0.1f, -2.75f);
+                    var chestInstance = UnityEngine.Object.Instantiate(SimpleMediumTreasureChestLogC.gameObject, abandLogC02.m_prefab.transform);
+                    chestInstance.transform.localPosition = new Vector3(2f, 0.1f, -2.75f);
                     if (LoggingEnable.Value) Logger.LogMessage("Chest: " + SimpleMediumTreasureChestLogC + " added to " + abandLogC02.m_prefabName);
                 }
                 else
@@ -1758,8 +1758,8 @@ namespace ChestsAndThings
 
                     GameObject SimpleMediumTreasureChestWM2 = MimicAssets.LoadAsset<GameObject>("Chest_Treasure_SimpleMedium_AH");
 
-                    var mimicInstance = UnityEngine.Object.Instantiate(SimpleMediumTreasureChestWM2.gameObject, wayMarker02.m_prefab.transform);
-                    mimicInstance.transform.localPosition = new Vector3(0f, 0f, 1.25f);
+                    var chestInstance = UnityEngine.Object.Instantiate(SimpleMediumTreasureChestWM2.gameObject, wayMarker02.m_prefab.transform);
+                    chestInstance.transform.localPosition = new Vector3(0f, 0f, 1.25f);
                     if (LoggingEnable.Value) Logger.LogMessage("Chest: " + SimpleMediumTreasureChestWM2 + " added to " + wayMarker02.m_prefabName);
                 }
                 else
@@ -1775,8 +1775,8 @@ namespace ChestsAndThings
 
                     GameObject IronMediumTreasureChestHenge1 = MimicAssets.LoadAsset<GameObject>("Chest_Treasure_IronMedium_AH");
 
-                    var mimicInstance = UnityEngine.Object.Instantiate(IronMediumTreasureChestHenge1.gameObject, stoneHenge1.m_prefab.transform);
-                    mimicInstance.transform.localPosition = new Vector3(0f, 0f, -18.75f);
+                    var chestInstance = UnityEngine.Object.Instantiate(IronMediumTreasureChestHenge1.gameObject, stoneHenge1.m_prefab.transform);
+                    chestInstance.transform.localPosition = new Vector3(0f, 0f, -18.75f);
                     if (LoggingEnable.Value) Logger.LogMessage("Chest: " + IronMediumTreasureChestHenge1 + " added to " + stoneHenge1.m_prefabName);
                 }
                 else
@@ -1792,8 +1792,8 @@ namespace ChestsAndThings
 
                     GameObject IronMediumTreasureChestHenge3 = MimicAssets.LoadAsset<GameObject>("Chest_Treasure_IronMedium_AH");
 
-                    var mimicInstance = UnityEngine.Object.Instantiate(IronMediumTreasureChestHenge3.gameObject, stoneHenge3.m_prefab.transform);
-                    mimicInstance.transform.localPosition = new Vector3(-0.5f, 0f, -8.5f);
+                    var chestInstance = UnityEngine.Object.Instantiate(IronMediumTreasureChestHenge3.gameObject, stoneHenge3.m_prefab.transform);
+                    chestInstance.transform.localPosition = new Vector3(-0.5f, 0f, -8.5f);
                     if (LoggingEnable.Value) Logger.LogMessage("Chest: " + IronMediumTreasureChestHenge3 + " added to " + stoneHenge3.m_prefabName);
                 }
                 else
@@ -1809,8 +1809,8 @@ namespace ChestsAndThings
 
                     GameObject IronMediumTreasureChestHenge5 = MimicAssets.LoadAsset<GameObject>("Chest_Treasure_IronMedium_AH");
 
-                    var mimicInstance = UnityEngine.Object.Instantiate(IronMediumTreasureChestHenge5.gameObject, stoneHenge5.m_prefab.transform);
-                    mimicInstance.transform.localPosition = new Vector3(0f, 0f, -8.25f);
+                    var chestInstance = UnityEngine.Object.Instantiate(IronMediumTreasureChestHenge5.gameObject, stoneHenge5.m_prefab.transform);
+                    chestInstance.transform.localPosition = new Vector3(0f, 0f, -8.25f);
                     if (LoggingEnable.Value) Logger.LogMessage("Chest: " + IronMediumTreasureChestHenge5 + " added to " + stoneHenge5.m_prefabName);
                 }
                 else
